@@ -15,7 +15,9 @@ namespace Olympics_Medal_Standings {
             Application.SetCompatibleTextRenderingDefault(false);
 
             // Set default high DPI mode
+#if NET
             Application.SetHighDpiMode(HighDpiMode.SystemAware);
+#endif
         }
     }
 }

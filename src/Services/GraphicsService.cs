@@ -56,6 +56,11 @@ namespace Olympics_Medal_Standings.Services
             return await _engine.SendDataPool(command);
         }
 
+        public async Task ResetGraphics()
+        {
+            await _engine.ResetGraphics();
+        }
+
         public string GetJALRINEXDataPool(DataGridView grid, int resultCount)
         {
             var sb = new StringBuilder();
