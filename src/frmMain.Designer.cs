@@ -71,6 +71,30 @@ namespace Olympics_Medal_Standings
             this.numInterval = new System.Windows.Forms.NumericUpDown();
             this.btnStart = new System.Windows.Forms.Button();
             this.btnStop = new System.Windows.Forms.Button();
+            this.lblResultFile = new System.Windows.Forms.Label();
+            this.txtResultFile = new System.Windows.Forms.TextBox();
+            this.grpHtmlGraphics = new System.Windows.Forms.GroupBox();
+            this.lblGraphic = new System.Windows.Forms.Label();
+            this.cboGraphic = new System.Windows.Forms.ComboBox();
+            this.lblDiscipline = new System.Windows.Forms.Label();
+            this.txtDiscipline = new System.Windows.Forms.TextBox();
+            this.lblEvent = new System.Windows.Forms.Label();
+            this.txtEvent = new System.Windows.Forms.TextBox();
+            this.lblTransition = new System.Windows.Forms.Label();
+            this.txtTransition = new System.Windows.Forms.TextBox();
+            this.chkLoop = new System.Windows.Forms.CheckBox();
+            this.chkPlayAll = new System.Windows.Forms.CheckBox();
+            this.cboShowResults = new System.Windows.Forms.ComboBox();
+            this.gridResults = new System.Windows.Forms.DataGridView();
+            this.btnLoad = new System.Windows.Forms.Button();
+            this.btnSend = new System.Windows.Forms.Button();
+            this.btnBuild = new System.Windows.Forms.Button();
+            this.btnUpdate = new System.Windows.Forms.Button();
+            this.btnBoard = new System.Windows.Forms.Button();
+            this.btnPlay = new System.Windows.Forms.Button();
+            this.btnStopItem = new System.Windows.Forms.Button();
+            this.btnFirst = new System.Windows.Forms.Button();
+            this.btnNext = new System.Windows.Forms.Button();
             this.txtLogs = new System.Windows.Forms.TextBox();
             this.timerAuto = new System.Windows.Forms.Timer(this.components);
             this.tabDetails.SuspendLayout();
@@ -83,6 +107,8 @@ namespace Olympics_Medal_Standings
             ((System.ComponentModel.ISupportInitialize)(this.gridMedalStandings)).BeginInit();
             this.grpAutoMode.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numInterval)).BeginInit();
+            this.grpHtmlGraphics.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.gridResults)).BeginInit();
             this.SuspendLayout();
             // 
             // tabDetails
@@ -109,6 +135,7 @@ namespace Olympics_Medal_Standings
             this.tabControl.Controls.Add(this.btnContinue);
             this.tabControl.Controls.Add(this.btnStopGraphic);
             this.tabControl.Controls.Add(this.grpAutoMode);
+            this.tabControl.Controls.Add(this.grpHtmlGraphics);
             this.tabControl.Location = new System.Drawing.Point(4, 24);
             this.tabControl.Name = "tabControl";
             this.tabControl.Padding = new System.Windows.Forms.Padding(3);
@@ -154,6 +181,8 @@ namespace Olympics_Medal_Standings
             this.grpSettings.Controls.Add(this.btnLoadScene);
             this.grpSettings.Controls.Add(this.lblServerInfo);
             this.grpSettings.Controls.Add(this.lblServerStatus);
+            this.grpSettings.Controls.Add(this.lblResultFile);
+            this.grpSettings.Controls.Add(this.txtResultFile);
             this.grpSettings.Location = new System.Drawing.Point(12, 12);
             this.grpSettings.Name = "grpSettings";
             this.grpSettings.Size = new System.Drawing.Size(600, 330);
@@ -282,6 +311,21 @@ namespace Olympics_Medal_Standings
             this.lblServerStatus.AutoSize = true;
             this.lblServerStatus.Location = new System.Drawing.Point(180, 258);
             this.lblServerStatus.Name = "lblServerStatus";
+            // 
+            // lblResultFile
+            // 
+            this.lblResultFile.AutoSize = true;
+            this.lblResultFile.Location = new System.Drawing.Point(15, 293);
+            this.lblResultFile.Name = "lblResultFile";
+            this.lblResultFile.Text = "Results XML:";
+            // 
+            // txtResultFile
+            // 
+            this.txtResultFile.Location = new System.Drawing.Point(180, 290);
+            this.txtResultFile.Name = "txtResultFile";
+            this.txtResultFile.Size = new System.Drawing.Size(400, 23);
+            this.txtResultFile.TabIndex = 9;
+            this.txtResultFile.Text = "*DT_RESULT*.xml";
             // 
             // lblSubTitle
             // 
@@ -457,6 +501,218 @@ namespace Olympics_Medal_Standings
             this.btnStop.Text = Resources.btnStop;
             this.btnStop.Click += new System.EventHandler(this.btnStop_Click);
             // 
+            // grpHtmlGraphics
+            // 
+            this.grpHtmlGraphics.Controls.Add(this.lblGraphic);
+            this.grpHtmlGraphics.Controls.Add(this.cboGraphic);
+            this.grpHtmlGraphics.Controls.Add(this.lblDiscipline);
+            this.grpHtmlGraphics.Controls.Add(this.txtDiscipline);
+            this.grpHtmlGraphics.Controls.Add(this.lblEvent);
+            this.grpHtmlGraphics.Controls.Add(this.txtEvent);
+            this.grpHtmlGraphics.Controls.Add(this.lblTransition);
+            this.grpHtmlGraphics.Controls.Add(this.txtTransition);
+            this.grpHtmlGraphics.Controls.Add(this.chkLoop);
+            this.grpHtmlGraphics.Controls.Add(this.chkPlayAll);
+            this.grpHtmlGraphics.Controls.Add(this.cboShowResults);
+            this.grpHtmlGraphics.Controls.Add(this.gridResults);
+            this.grpHtmlGraphics.Controls.Add(this.btnLoad);
+            this.grpHtmlGraphics.Controls.Add(this.btnSend);
+            this.grpHtmlGraphics.Controls.Add(this.btnBuild);
+            this.grpHtmlGraphics.Controls.Add(this.btnUpdate);
+            this.grpHtmlGraphics.Controls.Add(this.btnBoard);
+            this.grpHtmlGraphics.Controls.Add(this.btnPlay);
+            this.grpHtmlGraphics.Controls.Add(this.btnStopItem);
+            this.grpHtmlGraphics.Controls.Add(this.btnFirst);
+            this.grpHtmlGraphics.Controls.Add(this.btnNext);
+            this.grpHtmlGraphics.Location = new System.Drawing.Point(12, 375);
+            this.grpHtmlGraphics.Name = "grpHtmlGraphics";
+            this.grpHtmlGraphics.Size = new System.Drawing.Size(940, 250);
+            this.grpHtmlGraphics.TabIndex = 8;
+            this.grpHtmlGraphics.TabStop = false;
+            this.grpHtmlGraphics.Text = "HTML Graphics";
+            // 
+            // lblGraphic
+            // 
+            this.lblGraphic.AutoSize = true;
+            this.lblGraphic.Location = new System.Drawing.Point(10, 28);
+            this.lblGraphic.Name = "lblGraphic";
+            this.lblGraphic.Text = "Graphic:";
+            // 
+            // cboGraphic
+            // 
+            this.cboGraphic.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboGraphic.Items.AddRange(new object[] {
+            "Medal Standings",
+            "Individual Results",
+            "Team Name Results",
+            "Team Results",
+            "Winner Results"});
+            this.cboGraphic.Location = new System.Drawing.Point(80, 25);
+            this.cboGraphic.Name = "cboGraphic";
+            this.cboGraphic.Size = new System.Drawing.Size(170, 23);
+            this.cboGraphic.TabIndex = 0;
+            // 
+            // lblDiscipline
+            // 
+            this.lblDiscipline.AutoSize = true;
+            this.lblDiscipline.Location = new System.Drawing.Point(265, 28);
+            this.lblDiscipline.Name = "lblDiscipline";
+            this.lblDiscipline.Text = "Discipline:";
+            // 
+            // txtDiscipline
+            // 
+            this.txtDiscipline.Location = new System.Drawing.Point(340, 25);
+            this.txtDiscipline.Name = "txtDiscipline";
+            this.txtDiscipline.Size = new System.Drawing.Size(150, 23);
+            this.txtDiscipline.TabIndex = 1;
+            // 
+            // lblEvent
+            // 
+            this.lblEvent.AutoSize = true;
+            this.lblEvent.Location = new System.Drawing.Point(505, 28);
+            this.lblEvent.Name = "lblEvent";
+            this.lblEvent.Text = "Event:";
+            // 
+            // txtEvent
+            // 
+            this.txtEvent.Location = new System.Drawing.Point(555, 25);
+            this.txtEvent.Name = "txtEvent";
+            this.txtEvent.Size = new System.Drawing.Size(230, 23);
+            this.txtEvent.TabIndex = 2;
+            // 
+            // lblTransition
+            // 
+            this.lblTransition.AutoSize = true;
+            this.lblTransition.Location = new System.Drawing.Point(10, 58);
+            this.lblTransition.Name = "lblTransition";
+            this.lblTransition.Text = "Transition (s):";
+            // 
+            // txtTransition
+            // 
+            this.txtTransition.Location = new System.Drawing.Point(110, 55);
+            this.txtTransition.Name = "txtTransition";
+            this.txtTransition.Size = new System.Drawing.Size(50, 23);
+            this.txtTransition.TabIndex = 3;
+            this.txtTransition.Text = "3";
+            // 
+            // chkLoop
+            // 
+            this.chkLoop.AutoSize = true;
+            this.chkLoop.Location = new System.Drawing.Point(175, 57);
+            this.chkLoop.Name = "chkLoop";
+            this.chkLoop.TabIndex = 4;
+            this.chkLoop.Text = "Loop";
+            // 
+            // chkPlayAll
+            // 
+            this.chkPlayAll.AutoSize = true;
+            this.chkPlayAll.Location = new System.Drawing.Point(245, 57);
+            this.chkPlayAll.Name = "chkPlayAll";
+            this.chkPlayAll.TabIndex = 5;
+            this.chkPlayAll.Text = "Play All";
+            // 
+            // cboShowResults
+            // 
+            this.cboShowResults.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboShowResults.Items.AddRange(new object[] {
+            "Show Results",
+            "Hide Results"});
+            this.cboShowResults.Location = new System.Drawing.Point(340, 55);
+            this.cboShowResults.Name = "cboShowResults";
+            this.cboShowResults.Size = new System.Drawing.Size(150, 23);
+            this.cboShowResults.TabIndex = 6;
+            // 
+            // gridResults
+            // 
+            this.gridResults.AllowUserToAddRows = false;
+            this.gridResults.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.gridResults.Location = new System.Drawing.Point(10, 85);
+            this.gridResults.Name = "gridResults";
+            this.gridResults.RowHeadersVisible = false;
+            this.gridResults.Size = new System.Drawing.Size(640, 155);
+            this.gridResults.TabIndex = 7;
+            // 
+            // btnLoad
+            // 
+            this.btnLoad.Location = new System.Drawing.Point(665, 85);
+            this.btnLoad.Name = "btnLoad";
+            this.btnLoad.Size = new System.Drawing.Size(120, 26);
+            this.btnLoad.TabIndex = 8;
+            this.btnLoad.Text = "Load";
+            this.btnLoad.Click += new System.EventHandler(this.btnLoad_Click);
+            // 
+            // btnSend
+            // 
+            this.btnSend.Location = new System.Drawing.Point(665, 115);
+            this.btnSend.Name = "btnSend";
+            this.btnSend.Size = new System.Drawing.Size(120, 26);
+            this.btnSend.TabIndex = 9;
+            this.btnSend.Text = "Send";
+            this.btnSend.Click += new System.EventHandler(this.btnSend_Click);
+            // 
+            // btnBuild
+            // 
+            this.btnBuild.Location = new System.Drawing.Point(665, 145);
+            this.btnBuild.Name = "btnBuild";
+            this.btnBuild.Size = new System.Drawing.Size(120, 26);
+            this.btnBuild.TabIndex = 10;
+            this.btnBuild.Text = "Build";
+            this.btnBuild.Click += new System.EventHandler(this.btnBuild_Click);
+            // 
+            // btnUpdate
+            // 
+            this.btnUpdate.Location = new System.Drawing.Point(665, 175);
+            this.btnUpdate.Name = "btnUpdate";
+            this.btnUpdate.Size = new System.Drawing.Size(120, 26);
+            this.btnUpdate.TabIndex = 11;
+            this.btnUpdate.Text = "Update";
+            this.btnUpdate.Click += new System.EventHandler(this.btnUpdate_Click);
+            // 
+            // btnBoard
+            // 
+            this.btnBoard.Location = new System.Drawing.Point(665, 205);
+            this.btnBoard.Name = "btnBoard";
+            this.btnBoard.Size = new System.Drawing.Size(120, 26);
+            this.btnBoard.TabIndex = 12;
+            this.btnBoard.Text = "Board";
+            this.btnBoard.Click += new System.EventHandler(this.btnBoard_Click);
+            // 
+            // btnPlay
+            // 
+            this.btnPlay.Location = new System.Drawing.Point(795, 85);
+            this.btnPlay.Name = "btnPlay";
+            this.btnPlay.Size = new System.Drawing.Size(120, 26);
+            this.btnPlay.TabIndex = 13;
+            this.btnPlay.Text = "Play";
+            this.btnPlay.Click += new System.EventHandler(this.btnPlay_Click);
+            // 
+            // btnStopItem
+            // 
+            this.btnStopItem.Location = new System.Drawing.Point(795, 115);
+            this.btnStopItem.Name = "btnStopItem";
+            this.btnStopItem.Size = new System.Drawing.Size(120, 26);
+            this.btnStopItem.TabIndex = 14;
+            this.btnStopItem.Text = "Stop";
+            this.btnStopItem.Click += new System.EventHandler(this.btnStopItem_Click);
+            // 
+            // btnFirst
+            // 
+            this.btnFirst.Location = new System.Drawing.Point(795, 145);
+            this.btnFirst.Name = "btnFirst";
+            this.btnFirst.Size = new System.Drawing.Size(120, 26);
+            this.btnFirst.TabIndex = 15;
+            this.btnFirst.Text = "First";
+            this.btnFirst.Click += new System.EventHandler(this.btnFirst_Click);
+            // 
+            // btnNext
+            // 
+            this.btnNext.Location = new System.Drawing.Point(795, 175);
+            this.btnNext.Name = "btnNext";
+            this.btnNext.Size = new System.Drawing.Size(120, 26);
+            this.btnNext.TabIndex = 16;
+            this.btnNext.Text = "Next";
+            this.btnNext.Click += new System.EventHandler(this.btnNext_Click);
+            // 
             // txtLogs
             // 
             this.txtLogs.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -492,6 +748,9 @@ namespace Olympics_Medal_Standings
             this.grpAutoMode.ResumeLayout(false);
             this.grpAutoMode.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numInterval)).EndInit();
+            this.grpHtmlGraphics.ResumeLayout(false);
+            this.grpHtmlGraphics.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.gridResults)).EndInit();
             this.ResumeLayout(false);
         }
 
@@ -539,6 +798,30 @@ namespace Olympics_Medal_Standings
         internal System.Windows.Forms.NumericUpDown numInterval;
         private System.Windows.Forms.Button btnStart;
         private System.Windows.Forms.Button btnStop;
+        private System.Windows.Forms.Label lblResultFile;
+        internal System.Windows.Forms.TextBox txtResultFile;
+        private System.Windows.Forms.GroupBox grpHtmlGraphics;
+        private System.Windows.Forms.Label lblGraphic;
+        internal System.Windows.Forms.ComboBox cboGraphic;
+        private System.Windows.Forms.Label lblDiscipline;
+        internal System.Windows.Forms.TextBox txtDiscipline;
+        private System.Windows.Forms.Label lblEvent;
+        internal System.Windows.Forms.TextBox txtEvent;
+        private System.Windows.Forms.Label lblTransition;
+        internal System.Windows.Forms.TextBox txtTransition;
+        internal System.Windows.Forms.CheckBox chkLoop;
+        internal System.Windows.Forms.CheckBox chkPlayAll;
+        internal System.Windows.Forms.ComboBox cboShowResults;
+        internal System.Windows.Forms.DataGridView gridResults;
+        private System.Windows.Forms.Button btnLoad;
+        private System.Windows.Forms.Button btnSend;
+        private System.Windows.Forms.Button btnBuild;
+        private System.Windows.Forms.Button btnUpdate;
+        private System.Windows.Forms.Button btnBoard;
+        private System.Windows.Forms.Button btnPlay;
+        private System.Windows.Forms.Button btnStopItem;
+        private System.Windows.Forms.Button btnFirst;
+        private System.Windows.Forms.Button btnNext;
         internal System.Windows.Forms.TextBox txtLogs;
         internal System.Windows.Forms.Timer timerAuto;
     }

@@ -57,6 +57,46 @@ namespace Olympics_Medal_Standings.Tests
     }
 
     /// <summary>
+    /// A playout server on localhost: records "METHOD path body" of each request and answers
+    /// api/v1/rundown/get with the rundown it is given, or 404 while it has none.
+    /// </summary>
+    internal sealed class TestPlayout : IDisposable
+    {
+        private readonly HttpListener listener = new HttpListener();
+        private readonly List<string> requests = new List<string>();
+
+        public TestPlayout(string rundown = null)
+        {
+            listener.Prefixes.Add("http://localhost:5656/");
+            listener.Prefixes.Add("http://localhost:3000/");
+            listener.Start();
+            Task.Run(async () =>
+            {
+                while (true)
+                {
+                    var context = await listener.GetContextAsync();
+                    var body = new StreamReader(context.Request.InputStream).ReadToEnd();
+                    lock (requests) requests.Add($"{context.Request.HttpMethod} {context.Request.Url.Port}{context.Request.Url.AbsolutePath} {body}".Trim());
+                    if (context.Request.Url.AbsolutePath == "/api/v1/rundown/get")
+                    {
+                        context.Response.StatusCode = rundown == null ? 404 : 200;
+                        var bytes = Encoding.UTF8.GetBytes(rundown ?? "");
+                        context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                    }
+                    context.Response.Close();
+                }
+            });
+        }
+
+        public string[] Requests
+        {
+            get { lock (requests) return requests.ToArray(); }
+        }
+
+        public void Dispose() => listener.Close();
+    }
+
+    /// <summary>
     /// Base of the tests that make forms. A form would install the Windows Forms synchronization
     /// context on the test's thread, and with no message loop there an awaited job never resumes.
     /// </summary>
