@@ -175,7 +175,6 @@ namespace Olympics_Medal_Standings
                         .Select(r => new object[] { r.Rank, r.Result, r.CountryCode, r.FirstName, r.LastName, r.EventName }).ToArray();
                     break;
             }
-            gridResults.Rows.Clear();
             gridResults.Columns.Clear();
             foreach (var column in columns)
             {
@@ -247,28 +246,18 @@ namespace Olympics_Medal_Standings
             Log("Sent the medal board");
         });
 
-        internal Task PlayItem() => Run(async () =>
-        {
-            await htmlGraphicsService.PlayItem();
-            Log("Play sent to the playout server");
-        });
+        internal Task PlayItem() => Playout(htmlGraphicsService.PlayItem, "Play sent to the playout server");
 
-        internal Task StopItem() => Run(async () =>
-        {
-            await htmlGraphicsService.StopItem();
-            Log("Stop sent to the playout server");
-        });
+        internal Task StopItem() => Playout(htmlGraphicsService.StopItem, "Stop sent to the playout server");
 
-        internal Task FocusFirst() => Run(async () =>
-        {
-            await htmlGraphicsService.FocusFirst();
-            Log("Focus on the first item");
-        });
+        internal Task FocusFirst() => Playout(htmlGraphicsService.FocusFirst, "Focus on the first item");
 
-        internal Task FocusNext() => Run(async () =>
+        internal Task FocusNext() => Playout(htmlGraphicsService.FocusNext, "Focus on the next item");
+
+        private Task Playout(Func<Task> call, string outcome) => Run(async () =>
         {
-            await htmlGraphicsService.FocusNext();
-            Log("Focus on the next item");
+            await call();
+            Log(outcome);
         });
 
         private async void btnConnectToEngine_Click(object sender, EventArgs e) => await ConnectToEngine();

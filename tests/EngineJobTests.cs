@@ -8,11 +8,16 @@ namespace Olympics_Medal_Standings.Tests
     {
         private const string DataPoolSet = "MAIN_SCENE*FUNCTION*DataPool*Data SET ";
 
-        private static async Task<frmMain> ConnectedForm(TestEngine engine, string feed = null)
+        /// <summary>A form connected to the engine, its feed holding the one medal line given.</summary>
+        private static async Task<frmMain> ConnectedForm(TestEngine engine, string medalLine = null)
         {
             var form = new frmMain();
             form.numPort.Value = engine.Port;
-            form.txtFeedDirectory.Text = feed ?? "";
+            if (medalLine != null)
+            {
+                form.txtFeedDirectory.Text = Feed.NewFolder();
+                Feed.Write(form.txtFeedDirectory.Text, "D1", "OG2024_DT_MEDALS_1.xml", Feed.Medals(medalLine));
+            }
             await form.ConnectToEngine();
             return form;
         }
@@ -103,10 +108,8 @@ namespace Olympics_Medal_Standings.Tests
         [Fact]
         public async Task ForceSendAndToggleLanguage_SendTheGridInEnglishThenFrench()
         {
-            var feed = Feed.NewFolder();
-            Feed.Write(feed, "D1", "OG2024_DT_MEDALS_1.xml", Feed.Medals("1|CAN|Canada|9|7|11|27"));
             using var engine = new TestEngine();
-            using var form = await ConnectedForm(engine, feed);
+            using var form = await ConnectedForm(engine, "1|CAN|Canada|9|7|11|27");
             form.numNumberOfResults.Value = 2;
             form.LoadResults();
 
@@ -127,10 +130,8 @@ namespace Olympics_Medal_Standings.Tests
         [Fact]
         public async Task AutoMode_StartsTheAnimationAndSendsOnlyWhatChanged()
         {
-            var feed = Feed.NewFolder();
-            Feed.Write(feed, "D1", "OG2024_DT_MEDALS_1.xml", Feed.Medals("1|CAN|Canada|9|7|11|27"));
             using var engine = new TestEngine();
-            using var form = await ConnectedForm(engine, feed);
+            using var form = await ConnectedForm(engine, "1|CAN|Canada|9|7|11|27");
             form.numInterval.Value = 5;
 
             await form.StartAutoMode();
@@ -138,7 +139,7 @@ namespace Olympics_Medal_Standings.Tests
             Assert.Equal(5000, form.timerAuto.Interval);
             await form.AutoModeTick();
             await form.AutoModeTick();
-            Feed.Write(feed, "D1", "OG2024_DT_MEDALS_2.xml", Feed.Medals("1|CAN|Canada|10|7|11|28"));
+            Feed.Write(form.txtFeedDirectory.Text, "D1", "OG2024_DT_MEDALS_2.xml", Feed.Medals("1|CAN|Canada|10|7|11|28"));
             await form.AutoModeTick();
             form.StopAutoMode();
 
