@@ -74,6 +74,13 @@ namespace Olympics_Medal_Standings.Tests
         [Fact]
         public async Task LoadScene_ShowsWhetherTheEngineLoadedIt()
         {
+            using (var unconnected = new frmMain())
+            {
+                unconnected.txtScene.Text = "MEDALS";
+                await unconnected.LoadScene();
+                Assert.Equal("Not connected, Scene not Loaded", unconnected.lblServerStatus.Text);
+            }
+
             using var engine = new TestEngine();
             using var form = await ConnectedForm(engine);
 

@@ -25,5 +25,17 @@ namespace Olympics_Medal_Standings.Tests
                 "{LIGNE_ON=1;RANG=2;DRAPEAU_TRICODE=CAN;OR=1;ARGENT=1;BRONZE=1;TOTAL=3;}\r\n};",
                 service.GetDorroNiaDataPool(grid, 3));
         }
+
+        [Fact]
+        public void DataPool_WritesTheEmptyCellsOfAFilledRowAsEmptyValues_InBothLanguages()
+        {
+            var service = new GraphicsService();
+            var grid = Feed.Grid(7, new object[] { 2, "AIN", null, 1, null, 1, 2 });
+
+            Assert.Equal("MEDAL_TABLE[1-10]={\r\n{ROW_ON=1;RANK=2;TRICODE=AIN;COUNTRY=;GOLD=1;SILVER=;BRONZE=1;TOTAL=2;}\r\n};",
+                service.GetJALRINEXDataPool(grid, 1));
+            Assert.Equal("MEDAILLES[0-9]={\r\n{LIGNE_ON=1;RANG=2;DRAPEAU_TRICODE=AIN;OR=1;ARGENT=;BRONZE=1;TOTAL=2;}\r\n};",
+                service.GetDorroNiaDataPool(grid, 1));
+        }
     }
 }

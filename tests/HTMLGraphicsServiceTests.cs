@@ -28,6 +28,18 @@ namespace Olympics_Medal_Standings.Tests
         }
 
         [Fact]
+        public void EmptyCellsOfAFilledRow_AreSentAsAnXRankAndEmptyValues()
+        {
+            var grid = Feed.Grid(7, new object[] { null, "AIN", null, 1, null, 1, 2 });
+
+            var sent = JObject.Parse(service.SendMedalStandingsJson(grid, 1, "Day 2", "3", false));
+            var board = JObject.Parse(service.SendMedalBoardJson(grid, 1, "Day 2"));
+
+            Assert.Equal("f81=3 f1=Day 2 f68=0 [Country 1] f2=X. f3=AIN f4=1 f5= f6=1 f7=2 []", Fields(sent));
+            Assert.Equal("AIN||1", $"{board["data"][0]["countryCode"]}|{board["data"][0]["silver"]}|{board["data"][0]["gold"]}");
+        }
+
+        [Fact]
         public void OutTime_CountsTheWrittenRowsWithPlayAll_ElseIsManual()
         {
             var results = Feed.Grid(5,
@@ -57,6 +69,13 @@ namespace Olympics_Medal_Standings.Tests
             Assert.Matches(@"^\d{5}$", (string)templates[2]["itemID"]);
             Assert.Equal("Winner Results", (string)started["content"]["templates"].Single()["description"]);
             Assert.Equal(string.Empty, service.UpdateWinnerResultsJson(winners, "ATH", "3", false, false, ""));
+
+            var built = (JObject)JObject.Parse(service.BuildMedalStandingsJson(Medals(), 3, "Day 2", "3", false, false))["content"]["templates"][0];
+            var medals = (JObject)JObject.Parse(service.UpdateMedalStandingsJson(Medals(), 3, "Day 2", "3", false, false, "{}"))["content"]["templates"][0];
+            foreach (var key in new[] { "casparServer", "casparChannel", "casparLayer", "webplayoutLayer" })
+            {
+                Assert.Equal((string)built[key], (string)medals[key]);
+            }
         }
     }
 }

@@ -47,6 +47,7 @@ namespace Olympics_Medal_Standings.Tests
         [InlineData("Individual Results", "*_IND.xml", "Rank|Code|First Name|Last Name|Result", "1|USA|Noah|Lyles|9.79", "Athletics|Men's 100m")]
         [InlineData("Team Name Results", "*_TEAM.xml", "Rank|Code|Team|Result", "1|CAN|Canada|37.50", "Athletics|Men's 100m")]
         [InlineData("Team Results", "*_IND.xml", "Code 1|Result 1|Code 2|Result 2", "USA|9.79|CAN|9.80", "Athletics|Men's 100m")]
+        [InlineData("Team Results", "*_TEAM.xml", "Code 1|Result 1|Code 2|Result 2", "CAN|37.50||", "Athletics|Men's 100m")]
         [InlineData("Winner Results", "*MEDALLISTS*", "Rank|Medal|Code|First Name|Last Name|Event", "3|BRONZE|CAN|Andre|De Grasse|Men's 100m", "ATH|")]
         public void Load_FillsTheResultsGridAndTheNamesFromItsReader(string graphic, string pattern, string columns, string firstRow, string names)
         {
@@ -63,12 +64,18 @@ namespace Olympics_Medal_Standings.Tests
         }
 
         [Fact]
-        public async Task Send_PostsTheDirectPlayoutItem_AndAnUnreachableServerIsLogged()
+        public async Task Send_PostsTheDirectPlayoutItem_AndAnUnreachableOrRefusingServerIsLogged()
         {
             using var form = FormWithFeed("Individual Results");
 
             await form.SendGraphic();
             Assert.Contains("Error: ", form.txtLogs.Text);
+            using (var refusing = new TestPlayout(status: 500))
+            {
+                await form.SendGraphic();
+                Assert.Contains("Error: Response status code does not indicate success: 500", form.txtLogs.Text);
+                Assert.DoesNotContain("Sent Individual Results", form.txtLogs.Text);
+            }
 
             using var playout = new TestPlayout();
             await form.SendGraphic();

@@ -9,7 +9,8 @@ namespace Olympics_Medal_Standings.Tests
 {
     /// <summary>
     /// An engine on loopback: records each NUL-ended "&lt;n&gt; &lt;command&gt;" and answers
-    /// "&lt;n&gt; OK", or "&lt;n&gt; ERROR scene not found" for the scene named MISSING.
+    /// "&lt;n&gt; OK", or "&lt;n&gt; ERROR scene not found" for the scene named MISSING, each
+    /// reply in two TCP segments.
     /// </summary>
     internal sealed class TestEngine : IDisposable
     {
@@ -49,7 +50,9 @@ namespace Olympics_Medal_Standings.Tests
                 lock (commands) commands.Add(text.Substring(number.Length + 1));
                 var reply = text.EndsWith("SCENE*MISSING") ? $"{number} ERROR scene not found\0" : $"{number} OK\0";
                 var bytes = Encoding.UTF8.GetBytes(reply);
-                await stream.WriteAsync(bytes, 0, bytes.Length);
+                await stream.WriteAsync(bytes, 0, 2);
+                await Task.Delay(50);
+                await stream.WriteAsync(bytes, 2, bytes.Length - 2);
             }
         }
 
@@ -57,15 +60,16 @@ namespace Olympics_Medal_Standings.Tests
     }
 
     /// <summary>
-    /// A playout server on localhost: records "METHOD path body" of each request and answers
-    /// api/v1/rundown/get with the rundown it is given, or 404 while it has none.
+    /// A playout server on localhost: records "METHOD path body" of each request, answers with the
+    /// status it is given, and answers api/v1/rundown/get with the rundown it is given, or 404
+    /// while it has none.
     /// </summary>
     internal sealed class TestPlayout : IDisposable
     {
         private readonly HttpListener listener = new HttpListener();
         private readonly List<string> requests = new List<string>();
 
-        public TestPlayout(string rundown = null)
+        public TestPlayout(string rundown = null, int status = 200)
         {
             listener.Prefixes.Add("http://localhost:5656/");
             listener.Prefixes.Add("http://localhost:3000/");
@@ -77,6 +81,7 @@ namespace Olympics_Medal_Standings.Tests
                     var context = await listener.GetContextAsync();
                     var body = new StreamReader(context.Request.InputStream).ReadToEnd();
                     lock (requests) requests.Add($"{context.Request.HttpMethod} {context.Request.Url.Port}{context.Request.Url.AbsolutePath} {body}".Trim());
+                    context.Response.StatusCode = status;
                     if (context.Request.Url.AbsolutePath == "/api/v1/rundown/get")
                     {
                         context.Response.StatusCode = rundown == null ? 404 : 200;

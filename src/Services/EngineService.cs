@@ -79,10 +79,16 @@ namespace Olympics_Medal_Standings.Services {
                 if (_client?.Connected ?? false) {
                     await _client.GetStream().WriteAsync(data, token);
                     byte[] buffer = new byte[4096];
-                    // A single read of up to 4096 bytes is taken as the whole reply.
-                    var byteCount = await _client.GetStream().ReadAsync(buffer, token);
+                    // Reads go on until the reply's closing NUL byte arrives (or the engine closes
+                    // the connection), since a reply may come in several segments.
+                    var reply = new MemoryStream();
+                    int byteCount;
+                    do {
+                        byteCount = await _client.GetStream().ReadAsync(buffer, token);
+                        reply.Write(buffer, 0, byteCount);
+                    } while (byteCount > 0 && buffer[byteCount - 1] != 0);
                     await _client.GetStream().FlushAsync(token);
-                    return Encoding.UTF8.GetString(buffer, 0, byteCount);
+                    return Encoding.UTF8.GetString(reply.ToArray());
                 }
             } catch(IOException exception) {
                 // Failures caused by this client being disposed are not reported as a

@@ -48,12 +48,10 @@ namespace Olympics_Medal_Standings.Services
 
                 //read the medal standings from the xml file
                 var xmlSerializer = new XmlSerializer(typeof(OdfBody));
-                var reader = new XmlTextReader(file.FullName);
+                using var reader = new XmlTextReader(file.FullName);
                 // Clearing the resolver keeps the reader from fetching external DTDs or entities
                 // named in the file.
                 reader.XmlResolver = null;
-                // The reader is closed only after a successful Deserialize; an exception here
-                // leaves the file handle open until it is collected.
                 var bd = (OdfBody)xmlSerializer.Deserialize(reader);
                 reader.Close();
 
@@ -333,9 +331,9 @@ namespace Olympics_Medal_Standings.Services
                 {
                     var result1 = results[i].Attribute("Result")?.Value ?? string.Empty;
 
-                    // The country code is read from the first Description found anywhere under the
-                    // result.
-                    var organisation1 = results[i].Descendants("Description").FirstOrDefault()?.Attribute("Organisation")?.Value ?? string.Empty;
+                    // The country code is read from the first Description under the result that
+                    // names an Organisation: the athlete's, as a team's own Description names none.
+                    var organisation1 = results[i].Descendants("Description").FirstOrDefault(d => d.Attribute("Organisation") != null)?.Attribute("Organisation")?.Value ?? string.Empty;
 
                     var result2 = string.Empty;
                     var organisation2 = string.Empty;
@@ -343,7 +341,7 @@ namespace Olympics_Medal_Standings.Services
                     if (i + 1 < results.Count)
                     {
                         result2 = results[i + 1].Attribute("Result")?.Value ?? string.Empty;
-                        organisation2 = results[i + 1].Descendants("Description").FirstOrDefault()?.Attribute("Organisation")?.Value ?? string.Empty;
+                        organisation2 = results[i + 1].Descendants("Description").FirstOrDefault(d => d.Attribute("Organisation") != null)?.Attribute("Organisation")?.Value ?? string.Empty;
                     }
 
                     teamResults.Add(new TeamResult

@@ -29,9 +29,9 @@ namespace Olympics_Medal_Standings.Services
         {
             var command = $"RENDERER*MAIN_LAYER SET_OBJECT SCENE*{scene}";
             string response = await _engine.SendEngineCommand(command);
-            // The scene counts as loaded unless the engine reply holds one of these error markers,
-            // matched without regard to case.
-            if (response.Contains(" ERROR ", StringComparison.CurrentCultureIgnoreCase)
+            // The scene counts as loaded unless no reply came back (engine not connected) or the
+            // reply holds one of these error markers, matched without regard to case.
+            if (response == "" || response.Contains(" ERROR ", StringComparison.CurrentCultureIgnoreCase)
                 || response.Contains("ENGINE NOT FOUND", StringComparison.CurrentCultureIgnoreCase))
             {
                 return false;
@@ -78,14 +78,14 @@ namespace Olympics_Medal_Standings.Services
                 else
                 {
                     // Expects cells 0 to 6 to be rank, tricode, country, gold, silver, bronze and
-                    // total.
-                    var rank = row.Cells[0].Value.ToString();
+                    // total; an empty cell is written as an empty value.
+                    var rank = row.Cells[0].Value?.ToString();
                     var tricode = row.Cells[1].Value.ToString();
-                    var country = row.Cells[2].Value.ToString();
-                    var gold = row.Cells[3].Value.ToString();
-                    var silver = row.Cells[4].Value.ToString();
-                    var bronze = row.Cells[5].Value.ToString();
-                    var total = row.Cells[6].Value.ToString();
+                    var country = row.Cells[2].Value?.ToString();
+                    var gold = row.Cells[3].Value?.ToString();
+                    var silver = row.Cells[4].Value?.ToString();
+                    var bronze = row.Cells[5].Value?.ToString();
+                    var total = row.Cells[6].Value?.ToString();
                     sb.Append($"{{ROW_ON=1;RANK={rank};TRICODE={tricode};COUNTRY={country};GOLD={gold};SILVER={silver};BRONZE={bronze};TOTAL={total};}},\r\n");
                 }
 
@@ -128,14 +128,14 @@ namespace Olympics_Medal_Standings.Services
                 }
                 else
                 {
-                    var rank = row.Cells[0].Value.ToString();
+                    var rank = row.Cells[0].Value?.ToString();
                     var tricode = row.Cells[1].Value.ToString();
                     // The French block uses the same column layout but leaves out the country cell
                     // at index 2.
-                    var gold = row.Cells[3].Value.ToString();
-                    var silver = row.Cells[4].Value.ToString();
-                    var bronze = row.Cells[5].Value.ToString();
-                    var total = row.Cells[6].Value.ToString();
+                    var gold = row.Cells[3].Value?.ToString();
+                    var silver = row.Cells[4].Value?.ToString();
+                    var bronze = row.Cells[5].Value?.ToString();
+                    var total = row.Cells[6].Value?.ToString();
                     sb.Append($"{{LIGNE_ON=1;RANG={rank};DRAPEAU_TRICODE={tricode};OR={gold};ARGENT={silver};BRONZE={bronze};TOTAL={total};}},\r\n");
                 }
 

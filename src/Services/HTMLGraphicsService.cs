@@ -93,15 +93,14 @@ namespace Olympics_Medal_Standings.Services
                         };
                     dataFields.Add(jCaption);
 
-                    // Only cell 1 is checked above. Cells 0 and 3–6 are dereferenced directly, so
-                    // a null value in any of them throws NullReferenceException for an otherwise
-                    // filled row. Cell 2 is never read.
-                    string position = row.Cells[0].Value.ToString();
+                    // Only cell 1 is checked above. A null value in cells 0 and 3–6 gives an
+                    // empty rank ("X." below) or a null value. Cell 2 is never read.
+                    string position = row.Cells[0].Value?.ToString();
                     string countryCode = row.Cells[1].Value.ToString();
-                    string gold = row.Cells[3].Value.ToString();
-                    string silver = row.Cells[4].Value.ToString();
-                    string bronze = row.Cells[5].Value.ToString();
-                    string total = row.Cells[6].Value.ToString();
+                    string gold = row.Cells[3].Value?.ToString();
+                    string silver = row.Cells[4].Value?.ToString();
+                    string bronze = row.Cells[5].Value?.ToString();
+                    string total = row.Cells[6].Value?.ToString();
 
                     // An empty rank is shown as "X."; any other rank gets a trailing dot, so "1"
                     // becomes "1.".
@@ -217,12 +216,12 @@ namespace Olympics_Medal_Standings.Services
             {
                 if (row.Cells[1].Value != null && row.Cells[1].Value.ToString() != "")
                 {
-                    string position = row.Cells[0].Value.ToString();
+                    string position = row.Cells[0].Value?.ToString();
                     string countryCode = row.Cells[1].Value.ToString();
-                    string gold = row.Cells[3].Value.ToString();
-                    string silver = row.Cells[4].Value.ToString();
-                    string bronze = row.Cells[5].Value.ToString();
-                    string total = row.Cells[6].Value.ToString();
+                    string gold = row.Cells[3].Value?.ToString();
+                    string silver = row.Cells[4].Value?.ToString();
+                    string bronze = row.Cells[5].Value?.ToString();
+                    string total = row.Cells[6].Value?.ToString();
 
                     var j = new JObject
                     {
@@ -312,12 +311,12 @@ namespace Olympics_Medal_Standings.Services
                         };
                         dataFields.Add(jCaption);
 
-                        string position = row.Cells[0].Value.ToString();
+                        string position = row.Cells[0].Value?.ToString();
                         string countryCode = row.Cells[1].Value.ToString();
-                        string gold = row.Cells[3].Value.ToString();
-                        string silver = row.Cells[4].Value.ToString();
-                        string bronze = row.Cells[5].Value.ToString();
-                        string total = row.Cells[6].Value.ToString();
+                        string gold = row.Cells[3].Value?.ToString();
+                        string silver = row.Cells[4].Value?.ToString();
+                        string bronze = row.Cells[5].Value?.ToString();
+                        string total = row.Cells[6].Value?.ToString();
 
                         if (string.IsNullOrEmpty(position))
                         {
@@ -526,12 +525,12 @@ namespace Olympics_Medal_Standings.Services
                     };
                     dataFields.Add(jCaption);
 
-                    string position = row.Cells[0].Value.ToString();
+                    string position = row.Cells[0].Value?.ToString();
                     string countryCode = row.Cells[1].Value.ToString();
-                    string gold = row.Cells[3].Value.ToString();
-                    string silver = row.Cells[4].Value.ToString();
-                    string bronze = row.Cells[5].Value.ToString();
-                    string total = row.Cells[6].Value.ToString();
+                    string gold = row.Cells[3].Value?.ToString();
+                    string silver = row.Cells[4].Value?.ToString();
+                    string bronze = row.Cells[5].Value?.ToString();
+                    string total = row.Cells[6].Value?.ToString();
 
                     if (string.IsNullOrEmpty(position))
                     {
@@ -616,15 +615,12 @@ namespace Olympics_Medal_Standings.Services
                 clock = totalOutSeconds.ToString();
             }
 
-            // This item uses the keys playserver, playchannel, playlayer, webplayout and
-            // dataformat. BuildMedalStandingsJson uses casparServer, casparChannel, casparLayer
-            // and webplayoutLayer. The two sets must be edited separately.
             JObject rundownItem = new JObject {
                 { "description", "Medal Standings" },
-                { "playserver", "OVERLAY" },
-                { "playchannel", "1" },
-                { "playlayer", "10" },
-                { "webplayout", "10" },
+                { "casparServer", "OVERLAY" },
+                { "casparChannel", "1" },
+                { "casparLayer", "10" },
+                { "webplayoutLayer", "10" },
                 { "out", clock },
                 { "dataformat", "json" },
                 { "uicolor", "4" },
@@ -2699,18 +2695,17 @@ namespace Olympics_Medal_Standings.Services
             {
                 client.BaseAddress = new Uri($"http://{host}:{port}/");
                 var content = new StringContent(json, Encoding.UTF8, "application/json");
-                // The status is read and discarded, so a failure status completes normally and the
-                // caller is never told. Only an unreachable server surfaces, as an
-                // HttpRequestException from PostAsync.
+                // A failure status, like an unreachable server, reaches the caller as an
+                // HttpRequestException.
                 var result = await client.PostAsync("api/v1/directplayout", content);
-                _ = result.IsSuccessStatusCode;
+                result.EnsureSuccessStatusCode();
             }
         }
 
 
         /// <summary>
         /// Same as SendJsonDirectPlayout but to port 3000 on the "update" path, with the same
-        /// discarded status.
+        /// status check.
         /// </summary>
         public async Task SendJsonDirectPlayoutAlt(string json)
         {
@@ -2724,7 +2719,7 @@ namespace Olympics_Medal_Standings.Services
                 client.BaseAddress = new Uri($"http://{host}:{port}/");
                 var content = new StringContent(json, Encoding.UTF8, "application/json");
                 var result = await client.PostAsync("update", content);
-                _ = result.IsSuccessStatusCode;
+                result.EnsureSuccessStatusCode();
             }
         }
 
@@ -2758,8 +2753,8 @@ namespace Olympics_Medal_Standings.Services
         }
 
         /// <summary>
-        /// Posts a built or updated envelope to the rundown endpoint. The status is not checked, so
-        /// only connection failures reach the caller.
+        /// Posts a built or updated envelope to the rundown endpoint. A failure status reaches the
+        /// caller as an HttpRequestException.
         /// </summary>
         public async Task SendJsonBuildRundown(string json)
         {
@@ -2774,13 +2769,13 @@ namespace Olympics_Medal_Standings.Services
                 client.BaseAddress = new Uri($"http://{host}:{port}/");
                 var content = new StringContent(json, Encoding.UTF8, "application/json");
                 var result = await client.PostAsync(path, content);
-                _ = result.IsSuccessStatusCode;
+                result.EnsureSuccessStatusCode();
             }
         }
 
         /// <summary>
-        /// Plays the current item with a GET request. The status is discarded, so a refused command
-        /// is not reported.
+        /// Plays the current item with a GET request. A refused command reaches the caller as an
+        /// HttpRequestException.
         /// </summary>
         public async Task PlayItem()
         {
@@ -2793,12 +2788,12 @@ namespace Olympics_Medal_Standings.Services
             {
                 client.BaseAddress = new Uri($"http://{host}:{port}/");
                 var response = await client.GetAsync("api/v1/item/play");
-                _ = response.IsSuccessStatusCode;
+                response.EnsureSuccessStatusCode();
             }
         }
 
         /// <summary>
-        /// Stops the current item with a GET request. The status is discarded, as in PlayItem.
+        /// Stops the current item with a GET request. The status is checked as in PlayItem.
         /// </summary>
         public async Task StopItem()
         {
@@ -2811,12 +2806,12 @@ namespace Olympics_Medal_Standings.Services
             {
                 client.BaseAddress = new Uri($"http://{host}:{port}/");
                 var response = await client.GetAsync("api/v1/item/stop");
-                _ = response.IsSuccessStatusCode;
+                response.EnsureSuccessStatusCode();
             }
         }
 
         /// <summary>
-        /// Moves focus to the first rundown item. The status is discarded.
+        /// Moves focus to the first rundown item. The status is checked as in PlayItem.
         /// </summary>
         public async Task FocusFirst()
         {
@@ -2829,12 +2824,12 @@ namespace Olympics_Medal_Standings.Services
             {
                 client.BaseAddress = new Uri($"http://{host}:{port}/");
                 var response = await client.GetAsync("api/v1/rundown/focusFirst");
-                _ = response.IsSuccessStatusCode;
+                response.EnsureSuccessStatusCode();
             }
         }
 
         /// <summary>
-        /// Moves focus to the next rundown item. The status is discarded.
+        /// Moves focus to the next rundown item. The status is checked as in PlayItem.
         /// </summary>
         public async Task FocusNext()
         {
@@ -2847,7 +2842,7 @@ namespace Olympics_Medal_Standings.Services
             {
                 client.BaseAddress = new Uri($"http://{host}:{port}/");
                 var response = await client.GetAsync("api/v1/rundown/focusNext");
-                _ = response.IsSuccessStatusCode;
+                response.EnsureSuccessStatusCode();
             }
         }
 
