@@ -40,7 +40,7 @@ namespace Olympics_Medal_Standings.Services
                 // When several matching files exist under the chosen folder and its subfolders,
                 // the one with the greatest file name wins, an ordinal-style ordering that only
                 // tracks recency if names sort by sequence.
-                var file = new DirectoryInfo(subDirectory.FullName).GetFiles(medalFile, SearchOption.AllDirectories).MaxBy(f => f.Name);
+                var file = subDirectory.GetFiles(medalFile, SearchOption.AllDirectories).MaxBy(f => f.Name);
                 if (file == null)
                 {
                     return countryMedals;
@@ -93,7 +93,7 @@ namespace Olympics_Medal_Standings.Services
             // final sort below or the kept set could differ from the displayed order.
             var countryMedalsTruncated = countryMedals.OrderBy(x => x.Rank).ThenByDescending(x => x.Gold).ThenByDescending(x => x.Silver).ThenByDescending(x => x.Bronze).ToList();
 
-            var filteredList = countryMedalsTruncated.ToList().Take(numberToDisplay).ToList();
+            var filteredList = countryMedalsTruncated.Take(numberToDisplay).ToList();
 
             var canadaCountryMedal = countryMedalsTruncated.FirstOrDefault(x => x.CountryCode == "CAN");
 
@@ -158,7 +158,7 @@ namespace Olympics_Medal_Standings.Services
                     return individualResults;
                 }
 
-                var file = new DirectoryInfo(subDirectory.FullName).GetFiles(individualResultFile, SearchOption.AllDirectories).MaxBy(f => f.Name);
+                var file = subDirectory.GetFiles(individualResultFile, SearchOption.AllDirectories).MaxBy(f => f.Name);
                 if (file == null)
                 {
                     return individualResults;
@@ -230,7 +230,7 @@ namespace Olympics_Medal_Standings.Services
                     return teamNameResults;
                 }
 
-                var file = new DirectoryInfo(subDirectory.FullName).GetFiles(teamNameResultFile, SearchOption.AllDirectories).MaxBy(f => f.Name);
+                var file = subDirectory.GetFiles(teamNameResultFile, SearchOption.AllDirectories).MaxBy(f => f.Name);
                 if (file == null)
                 {
                     return teamNameResults;
@@ -306,7 +306,7 @@ namespace Olympics_Medal_Standings.Services
                     return teamResults;
                 }
 
-                var file = new DirectoryInfo(subDirectory.FullName).GetFiles(teamResultFile, SearchOption.AllDirectories).MaxBy(f => f.Name);
+                var file = subDirectory.GetFiles(teamResultFile, SearchOption.AllDirectories).MaxBy(f => f.Name);
                 if (file == null)
                 {
                     return teamResults;
@@ -378,7 +378,7 @@ namespace Olympics_Medal_Standings.Services
                     return medalWinners;
                 }
 
-                var file = new DirectoryInfo(subDirectory.FullName).GetFiles(medalWinnersFile, SearchOption.AllDirectories).MaxBy(f => f.Name);
+                var file = subDirectory.GetFiles(medalWinnersFile, SearchOption.AllDirectories).MaxBy(f => f.Name);
                 if (file == null)
                 {
                     return medalWinners;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using System.Xml.XPath;
 using Newtonsoft.Json.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -71,7 +70,7 @@ namespace Olympics_Medal_Standings.Services
                 { "value", isLooping ? "1" : "0" }
             });
 
-            foreach (DataGridViewRow row in grid.Rows.Cast<DataGridViewRow>())
+            foreach (DataGridViewRow row in grid.Rows)
             {
                 // Rows whose country cell is null or empty become a "No Country" caption with no
                 // fields. The grid's trailing new-entry row, when shown, has null cells and lands
@@ -212,7 +211,7 @@ namespace Olympics_Medal_Standings.Services
             var jRows = new JArray();
 
             var index = 0;
-            foreach (DataGridViewRow row in grid.Rows.Cast<DataGridViewRow>())
+            foreach (DataGridViewRow row in grid.Rows)
             {
                 if (row.Cells[1].Value != null && row.Cells[1].Value.ToString() != "")
                 {
@@ -289,7 +288,7 @@ namespace Olympics_Medal_Standings.Services
                 { "value", isLooping ? "1" : "0" }
             });
 
-            foreach (DataGridViewRow row in grid.Rows.Cast<DataGridViewRow>())
+            foreach (DataGridViewRow row in grid.Rows)
                 {
                     // Blank rows add a caption but, unlike SendMedalStandingsJson, do not advance
                     // index. The next filled row therefore takes the next free six-field block and
@@ -425,13 +424,12 @@ namespace Olympics_Medal_Standings.Services
 
             // The envelope always carries exactly one template. The sent JSON holds only this
             // item, never an existing rundown.
-            var ji = new JArray();
-            ji.Add(rundownItem);
-            JArray it = ji;
+            var templates = new JArray();
+            templates.Add(rundownItem);
 
             var template = new JObject {
                 {"comment", "sent from BDF"},
-                {"templates", it }
+                {"templates", templates }
             };
 
             var envelopeObj = new JObject
@@ -441,9 +439,7 @@ namespace Olympics_Medal_Standings.Services
                 {"content", template },
             };
 
-            var updateJson = envelopeObj.ToString();
-
-            return updateJson;
+            return envelopeObj.ToString();
 
         }
 
@@ -453,24 +449,17 @@ namespace Olympics_Medal_Standings.Services
         /// </summary>
         public string UpdateMedalStandingsJson(DataGridView grid, int resultCount, string subTitle, string transitionSeconds, bool isLooping, bool isPlayAll, string existingRundown)
         {
-            string inputString = existingRundown;
             // An empty rundown yields an empty string rather than JSON. Callers must treat that as
             // nothing to send. GetJsonRundown returns the same empty string when the server
             // answers with a failure status.
-            if (string.IsNullOrEmpty(inputString))
+            if (string.IsNullOrEmpty(existingRundown))
             {
                 return string.Empty;
             }
             // existingRundown must be a JSON object. JObject.Parse throws JsonReaderException on
             // anything else, including a top-level array. Every key of the parsed object, not only
             // "templates", is passed back unchanged inside "content".
-            var json = JObject.Parse(inputString);
-
-            var templates = json["templates"] as JArray;
-            if (templates != null)
-            {
-                var count = templates.Count; // You will get the items count.
-            }
+            var json = JObject.Parse(existingRundown);
 
             // Appended items get a five-digit random ID, while the build variants always use
             // "00001". The ID is not compared with IDs already in the rundown.
@@ -506,7 +495,7 @@ namespace Olympics_Medal_Standings.Services
 
             
 
-            foreach (DataGridViewRow row in grid.Rows.Cast<DataGridViewRow>())
+            foreach (DataGridViewRow row in grid.Rows)
             {
                 if (row.Cells[1].Value == null || row.Cells[1].Value.ToString() == "")
                 {
@@ -652,9 +641,7 @@ namespace Olympics_Medal_Standings.Services
                 {"content", json},
             };
 
-            var updateJson = envelopeObj.ToString();
-
-            return updateJson;
+            return envelopeObj.ToString();
             
         }
 
@@ -709,7 +696,7 @@ namespace Olympics_Medal_Standings.Services
                 { "value", showResults }
             });
 
-            foreach (DataGridViewRow row in grid.Rows.Cast<DataGridViewRow>())
+            foreach (DataGridViewRow row in grid.Rows)
             {
                 if (row.Cells[1].Value == null || row.Cells[1].Value.ToString() == "")
                 {
@@ -826,8 +813,6 @@ namespace Olympics_Medal_Standings.Services
             var items = new JArray();
             items.Add(new JObject { { "text", "Show Results" }, { "value", "Show Results" } });
             items.Add(new JObject { { "text", "Hide Results" }, { "value", "Hide Results" } });
-            
-            JArray resultsList = items;
 
             dataFields.Add(new JObject
             {
@@ -867,10 +852,10 @@ namespace Olympics_Medal_Standings.Services
                 { "ftype", "dropdown" },
                 { "title", "Show Results" },
                 { "value", showResults },
-                { "items", resultsList }
+                { "items", items }
             });
 
-            foreach (DataGridViewRow row in grid.Rows.Cast<DataGridViewRow>())
+            foreach (DataGridViewRow row in grid.Rows)
             {
                 if (row.Cells[1].Value == null || row.Cells[1].Value.ToString() == "")
                 {
@@ -981,13 +966,12 @@ namespace Olympics_Medal_Standings.Services
 
             };
 
-            var ji = new JArray();
-            ji.Add(rundownItem);
-            JArray it = ji;
+            var templates = new JArray();
+            templates.Add(rundownItem);
 
             var template = new JObject {
                 {"comment", "sent from BDF"},
-                {"templates", it }
+                {"templates", templates }
             };
 
             var envelopeObj = new JObject
@@ -997,9 +981,7 @@ namespace Olympics_Medal_Standings.Services
                 {"content", template },
             };
 
-            var updateJson = envelopeObj.ToString();
-
-            return updateJson;
+            return envelopeObj.ToString();
 
         }
 
@@ -1008,26 +990,19 @@ namespace Olympics_Medal_Standings.Services
         /// </summary>
         public string UpdateIndividualResultsJson(DataGridView grid, int resultCount, string discipline, string eventName, string transitionSeconds, bool isLooping, string showResults, bool isPlayAll, string existingRundown)
         {
-            string inputString = existingRundown;
             // A missing choice falls back to "Hide Results" here. The team-name update falls back
             // to "Show Results" instead, and the build variants pass the value through as given.
             if (string.IsNullOrEmpty(showResults))
             {
                 showResults = "Hide Results";
             }
-            if (string.IsNullOrEmpty(inputString))
+            if (string.IsNullOrEmpty(existingRundown))
             {
                 return string.Empty;
             }
             // existingRundown must be a JSON object. JObject.Parse throws on anything else, and
             // every other key of the rundown is carried back unchanged inside "content".
-            var json = JObject.Parse(inputString);
-
-            var templates = json["templates"] as JArray;
-            if (templates != null)
-            {
-                var count = templates.Count; // You will get the items count.
-            }
+            var json = JObject.Parse(existingRundown);
 
             var itemId = GenerateRandomID();
 
@@ -1038,8 +1013,6 @@ namespace Olympics_Medal_Standings.Services
             var items = new JArray();
             items.Add(new JObject { { "text", "Show Results" }, { "value", "Show Results" } });
             items.Add(new JObject { { "text", "Hide Results" }, { "value", "Hide Results" } });
-
-            JArray resultsList = items;
 
             dataFields.Add(new JObject
             {
@@ -1079,10 +1052,10 @@ namespace Olympics_Medal_Standings.Services
                 { "ftype", "dropdown" },
                 { "title", "Show Results" },
                 { "value", showResults },
-                { "items", resultsList }
+                { "items", items }
             });
 
-            foreach (DataGridViewRow row in grid.Rows.Cast<DataGridViewRow>())
+            foreach (DataGridViewRow row in grid.Rows)
             {
                 if (row.Cells[1].Value == null || row.Cells[1].Value.ToString() == "")
                 {
@@ -1205,9 +1178,7 @@ namespace Olympics_Medal_Standings.Services
                 {"content", json},
             };
 
-            var updateJson = envelopeObj.ToString();
-
-            return updateJson;
+            return envelopeObj.ToString();
 
         }
 
@@ -1261,7 +1232,7 @@ namespace Olympics_Medal_Standings.Services
                 { "value", showResults }
             });
 
-            foreach (DataGridViewRow row in grid.Rows.Cast<DataGridViewRow>())
+            foreach (DataGridViewRow row in grid.Rows)
             {
                 if (row.Cells[1].Value == null || row.Cells[1].Value.ToString() == "")
                 {
@@ -1356,8 +1327,6 @@ namespace Olympics_Medal_Standings.Services
             items.Add(new JObject { { "text", "Show Results" }, { "value", "Show Results" } });
             items.Add(new JObject { { "text", "Hide Results" }, { "value", "Hide Results" } });
 
-            JArray resultsList = items;
-
             dataFields.Add(new JObject
             {
                 { "field", "f81" },
@@ -1396,10 +1365,10 @@ namespace Olympics_Medal_Standings.Services
                 { "ftype", "dropdown" },
                 { "title", "Show Results" },
                 { "value", showResults },
-                { "items", resultsList }
+                { "items", items }
             });
 
-            foreach (DataGridViewRow row in grid.Rows.Cast<DataGridViewRow>())
+            foreach (DataGridViewRow row in grid.Rows)
             {
                 if (row.Cells[1].Value == null || row.Cells[1].Value.ToString() == "")
                 {
@@ -1488,13 +1457,12 @@ namespace Olympics_Medal_Standings.Services
 
             };
 
-            var ji = new JArray();
-            ji.Add(rundownItem);
-            JArray it = ji;
+            var templates = new JArray();
+            templates.Add(rundownItem);
 
             var template = new JObject {
                 {"comment", "sent from BDF"},
-                {"templates", it }
+                {"templates", templates }
             };
 
             var envelopeObj = new JObject
@@ -1504,9 +1472,7 @@ namespace Olympics_Medal_Standings.Services
                 {"content", template },
             };
 
-            var updateJson = envelopeObj.ToString();
-
-            return updateJson;
+            return envelopeObj.ToString();
 
         }
 
@@ -1515,26 +1481,19 @@ namespace Olympics_Medal_Standings.Services
         /// </summary>
         public string UpdateTeamNameResultsJson(DataGridView grid, int resultCount, string discipline, string eventName, string transitionSeconds, bool isLooping, string showResults, bool isPlayAll, string existingRundown)
         {
-            string inputString = existingRundown;
             // A missing choice falls back to "Show Results" here, the opposite of the individual
             // results update.
             if (string.IsNullOrEmpty(showResults))
             {
                 showResults = "Show Results";
             }
-            if (string.IsNullOrEmpty(inputString))
+            if (string.IsNullOrEmpty(existingRundown))
             {
                 return string.Empty;
             }
             // existingRundown must be a JSON object. JObject.Parse throws on anything else, and
             // the rest of the rundown passes back unchanged inside "content".
-            var json = JObject.Parse(inputString);
-
-            var templates = json["templates"] as JArray;
-            if (templates != null)
-            {
-                var count = templates.Count; // You will get the items count.
-            }
+            var json = JObject.Parse(existingRundown);
 
             var itemId = GenerateRandomID();
 
@@ -1545,8 +1504,6 @@ namespace Olympics_Medal_Standings.Services
             var items = new JArray();
             items.Add(new JObject { { "text", "Show Results" }, { "value", "Show Results" } });
             items.Add(new JObject { { "text", "Hide Results" }, { "value", "Hide Results" } });
-
-            JArray resultsList = items;
 
             dataFields.Add(new JObject
             {
@@ -1586,10 +1543,10 @@ namespace Olympics_Medal_Standings.Services
                 { "ftype", "dropdown" },
                 { "title", "Show Results" },
                 { "value", showResults },
-                { "items", resultsList }
+                { "items", items }
             });
 
-            foreach (DataGridViewRow row in grid.Rows.Cast<DataGridViewRow>())
+            foreach (DataGridViewRow row in grid.Rows)
             {
                 if (row.Cells[1].Value == null || row.Cells[1].Value.ToString() == "")
                 {
@@ -1695,9 +1652,7 @@ namespace Olympics_Medal_Standings.Services
                 {"content", json},
             };
 
-            var updateJson = envelopeObj.ToString();
-
-            return updateJson;
+            return envelopeObj.ToString();
 
         }
 
@@ -1743,7 +1698,7 @@ namespace Olympics_Medal_Standings.Services
                 { "value", isLooping ? "1" : "0" }
             });
 
-            foreach (DataGridViewRow row in grid.Rows.Cast<DataGridViewRow>())
+            foreach (DataGridViewRow row in grid.Rows)
             {
                 if (row.Cells[1].Value == null || row.Cells[1].Value.ToString() == "")
                 {
@@ -1873,7 +1828,7 @@ namespace Olympics_Medal_Standings.Services
                 { "value", isLooping ? "1" : "0" }
             });
 
-            foreach (DataGridViewRow row in grid.Rows.Cast<DataGridViewRow>())
+            foreach (DataGridViewRow row in grid.Rows)
             {
                 if (row.Cells[1].Value == null || row.Cells[1].Value.ToString() == "")
                 {
@@ -1970,13 +1925,12 @@ namespace Olympics_Medal_Standings.Services
 
             };
 
-            var ji = new JArray();
-            ji.Add(rundownItem);
-            JArray it = ji;
+            var templates = new JArray();
+            templates.Add(rundownItem);
 
             var template = new JObject {
                 {"comment", "sent from BDF"},
-                {"templates", it }
+                {"templates", templates }
             };
 
             var envelopeObj = new JObject
@@ -1986,9 +1940,7 @@ namespace Olympics_Medal_Standings.Services
                 {"content", template },
             };
 
-            var updateJson = envelopeObj.ToString();
-
-            return updateJson;
+            return envelopeObj.ToString();
 
         }
 
@@ -1997,20 +1949,13 @@ namespace Olympics_Medal_Standings.Services
         /// </summary>
         public string UpdateTeamResultsJson(DataGridView grid, int resultCount, string discipline, string eventName, string transitionSeconds, bool isLooping, bool isPlayAll, string existingRundown)
         {
-            string inputString = existingRundown;
-            if (string.IsNullOrEmpty(inputString))
+            if (string.IsNullOrEmpty(existingRundown))
             {
                 return string.Empty;
             }
             // existingRundown must be a JSON object. JObject.Parse throws on anything else, and
             // the rest of the rundown passes back unchanged inside "content".
-            var json = JObject.Parse(inputString);
-
-            var templates = json["templates"] as JArray;
-            if (templates != null)
-            {
-                var count = templates.Count; // You will get the items count.
-            }
+            var json = JObject.Parse(existingRundown);
 
             var itemId = GenerateRandomID();
 
@@ -2050,7 +1995,7 @@ namespace Olympics_Medal_Standings.Services
                 { "value", isLooping ? "1" : "0" }
             });
 
-            foreach (DataGridViewRow row in grid.Rows.Cast<DataGridViewRow>())
+            foreach (DataGridViewRow row in grid.Rows)
             {
                 if (row.Cells[1].Value == null || row.Cells[1].Value.ToString() == "")
                 {
@@ -2166,9 +2111,7 @@ namespace Olympics_Medal_Standings.Services
                 {"content", json},
             };
 
-            var updateJson = envelopeObj.ToString();
-
-            return updateJson;
+            return envelopeObj.ToString();
 
         }
 
@@ -2210,7 +2153,7 @@ namespace Olympics_Medal_Standings.Services
                 { "value", isLooping ? "1" : "0" }
             });
 
-            foreach (DataGridViewRow row in grid.Rows.Cast<DataGridViewRow>())
+            foreach (DataGridViewRow row in grid.Rows)
             {
                 if (row.Cells[1].Value == null || row.Cells[1].Value.ToString() == "")
                 {
@@ -2353,7 +2296,7 @@ namespace Olympics_Medal_Standings.Services
                 { "value", isLooping ? "1" : "0" }
             });
 
-            foreach (DataGridViewRow row in grid.Rows.Cast<DataGridViewRow>())
+            foreach (DataGridViewRow row in grid.Rows)
             {
                 if (row.Cells[1].Value == null || row.Cells[1].Value.ToString() == "")
                 {
@@ -2468,13 +2411,12 @@ namespace Olympics_Medal_Standings.Services
 
             };
 
-            var ji = new JArray();
-            ji.Add(rundownItem);
-            JArray it = ji;
+            var templates = new JArray();
+            templates.Add(rundownItem);
 
             var template = new JObject {
                 {"comment", "sent from BDF"},
-                {"templates", it }
+                {"templates", templates }
             };
 
             var envelopeObj = new JObject
@@ -2484,9 +2426,7 @@ namespace Olympics_Medal_Standings.Services
                 {"content", template },
             };
 
-            var updateJson = envelopeObj.ToString();
-
-            return updateJson;
+            return envelopeObj.ToString();
 
         }
 
@@ -2495,20 +2435,13 @@ namespace Olympics_Medal_Standings.Services
         /// </summary>
         public string UpdateWinnerResultsJson(DataGridView grid, string discipline, string transitionSeconds, bool isLooping, bool isPlayAll, string existingRundown)
         {
-            string inputString = existingRundown;
-            if (string.IsNullOrEmpty(inputString))
+            if (string.IsNullOrEmpty(existingRundown))
             {
                 return string.Empty;
             }
             // existingRundown must be a JSON object. JObject.Parse throws on anything else, and
             // the rest of the rundown passes back unchanged inside "content".
-            var json = JObject.Parse(inputString);
-
-            var templates = json["templates"] as JArray;
-            if (templates != null)
-            {
-                var count = templates.Count; // You will get the items count.
-            }
+            var json = JObject.Parse(existingRundown);
 
             var itemId = GenerateRandomID();
 
@@ -2542,7 +2475,7 @@ namespace Olympics_Medal_Standings.Services
                 { "value", isLooping ? "1" : "0" }
             });
 
-            foreach (DataGridViewRow row in grid.Rows.Cast<DataGridViewRow>())
+            foreach (DataGridViewRow row in grid.Rows)
             {
                 if (row.Cells[1].Value == null || row.Cells[1].Value.ToString() == "")
                 {
@@ -2674,9 +2607,7 @@ namespace Olympics_Medal_Standings.Services
                 {"content", json},
             };
 
-            var updateJson = envelopeObj.ToString();
-
-            return updateJson;
+            return envelopeObj.ToString();
 
         }
 
@@ -2741,9 +2672,7 @@ namespace Olympics_Medal_Standings.Services
 
                 if (result.IsSuccessStatusCode)
                 {
-                    string resultContent = await result.Content.ReadAsStringAsync();
-
-                    return resultContent;
+                    return await result.Content.ReadAsStringAsync();
                 }
                 else
                 {
@@ -2761,14 +2690,13 @@ namespace Olympics_Medal_Standings.Services
 
             string host = "localhost";
             int port = 5656;
-            string path = "api/v1/rundown/json";
 
             //send to server
             using (var client = new HttpClient())
             {
                 client.BaseAddress = new Uri($"http://{host}:{port}/");
                 var content = new StringContent(json, Encoding.UTF8, "application/json");
-                var result = await client.PostAsync(path, content);
+                var result = await client.PostAsync("api/v1/rundown/json", content);
                 result.EnsureSuccessStatusCode();
             }
         }
