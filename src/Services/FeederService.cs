@@ -19,16 +19,16 @@ namespace Olympics_Medal_Standings.Services
             {
                 // Folders are ranked by last write time, not by name, so touching an older folder
                 // can move it to the front.
-                var mostRecentDirectory = new DirectoryInfo(directory).GetDirectories().OrderByDescending(d => d.LastWriteTime).Take(2).ToArray();
+                var mostRecentDirectories = new DirectoryInfo(directory).GetDirectories().OrderByDescending(d => d.LastWriteTime).Take(2).ToArray();
 
                 // With two folders, the newest is used only if it already holds a matching file
                 // anywhere below it; otherwise the second newest is used, so a folder still being
                 // filled falls back to the previous delivery. Only the two newest folders are ever
                 // considered.
-                var subDirectory = mostRecentDirectory.Length switch
+                var subDirectory = mostRecentDirectories.Length switch
                 {
-                    1 => mostRecentDirectory[0],
-                    2 => mostRecentDirectory[0].GetFiles(medalFile, SearchOption.AllDirectories).Length > 0 ? mostRecentDirectory[0] : mostRecentDirectory[1],
+                    1 => mostRecentDirectories[0],
+                    2 => mostRecentDirectories[0].GetFiles(medalFile, SearchOption.AllDirectories).Length > 0 ? mostRecentDirectories[0] : mostRecentDirectories[1],
                     _ => null,
                 };
 
@@ -52,12 +52,12 @@ namespace Olympics_Medal_Standings.Services
                 // Clearing the resolver keeps the reader from fetching external DTDs or entities
                 // named in the file.
                 reader.XmlResolver = null;
-                var bd = (OdfBody)xmlSerializer.Deserialize(reader);
+                var odfBody = (OdfBody)xmlSerializer.Deserialize(reader);
                 reader.Close();
 
                 // SortRankTotal is parsed as an integer so that "10" sorts after "9"; a
                 // non-numeric value throws FormatException and aborts the whole load.
-                var medalStandings = bd.Competition[0].MedalStandings[0].MedalsTable.OrderBy(mt => int.Parse(mt.SortRankTotal));
+                var medalStandings = odfBody.Competition[0].MedalStandings[0].MedalsTable.OrderBy(mt => int.Parse(mt.SortRankTotal));
 
 
                 // Only the "TOT" medal count row feeds each country. A missing gold, silver or
@@ -91,11 +91,11 @@ namespace Olympics_Medal_Standings.Services
         {
             // The order here decides which entries survive the cut in Take, so it must match the
             // final sort below or the kept set could differ from the displayed order.
-            var countryMedalsTruncated = countryMedals.OrderBy(x => x.Rank).ThenByDescending(x => x.Gold).ThenByDescending(x => x.Silver).ThenByDescending(x => x.Bronze).ToList();
+            var sortedCountryMedals = countryMedals.OrderBy(x => x.Rank).ThenByDescending(x => x.Gold).ThenByDescending(x => x.Silver).ThenByDescending(x => x.Bronze).ToList();
 
-            var filteredList = countryMedalsTruncated.Take(numberToDisplay).ToList();
+            var filteredList = sortedCountryMedals.Take(numberToDisplay).ToList();
 
-            var canadaCountryMedal = countryMedalsTruncated.FirstOrDefault(x => x.CountryCode == "CAN");
+            var canadaCountryMedal = sortedCountryMedals.FirstOrDefault(x => x.CountryCode == "CAN");
 
             if (canadaCountryMedal == null)
             {
@@ -144,12 +144,12 @@ namespace Olympics_Medal_Standings.Services
 
             if (Directory.Exists(directory))
             {
-                var mostRecentDirectory = new DirectoryInfo(directory).GetDirectories().OrderByDescending(d => d.LastWriteTime).Take(2).ToArray();
+                var mostRecentDirectories = new DirectoryInfo(directory).GetDirectories().OrderByDescending(d => d.LastWriteTime).Take(2).ToArray();
 
-                var subDirectory = mostRecentDirectory.Length switch
+                var subDirectory = mostRecentDirectories.Length switch
                 {
-                    1 => mostRecentDirectory[0],
-                    2 => mostRecentDirectory[0].GetFiles(individualResultFile, SearchOption.AllDirectories).Length > 0 ? mostRecentDirectory[0] : mostRecentDirectory[1],
+                    1 => mostRecentDirectories[0],
+                    2 => mostRecentDirectories[0].GetFiles(individualResultFile, SearchOption.AllDirectories).Length > 0 ? mostRecentDirectories[0] : mostRecentDirectories[1],
                     _ => null,
                 };
 
@@ -216,12 +216,12 @@ namespace Olympics_Medal_Standings.Services
             subEventName = string.Empty;
             if (Directory.Exists(directory))
             {
-                var mostRecentDirectory = new DirectoryInfo(directory).GetDirectories().OrderByDescending(d => d.LastWriteTime).Take(2).ToArray();
+                var mostRecentDirectories = new DirectoryInfo(directory).GetDirectories().OrderByDescending(d => d.LastWriteTime).Take(2).ToArray();
 
-                var subDirectory = mostRecentDirectory.Length switch
+                var subDirectory = mostRecentDirectories.Length switch
                 {
-                    1 => mostRecentDirectory[0],
-                    2 => mostRecentDirectory[0].GetFiles(teamNameResultFile, SearchOption.AllDirectories).Length > 0 ? mostRecentDirectory[0] : mostRecentDirectory[1],
+                    1 => mostRecentDirectories[0],
+                    2 => mostRecentDirectories[0].GetFiles(teamNameResultFile, SearchOption.AllDirectories).Length > 0 ? mostRecentDirectories[0] : mostRecentDirectories[1],
                     _ => null,
                 };
 
@@ -292,12 +292,12 @@ namespace Olympics_Medal_Standings.Services
 
             if (Directory.Exists(directory))
             {
-                var mostRecentDirectory = new DirectoryInfo(directory).GetDirectories().OrderByDescending(d => d.LastWriteTime).Take(2).ToArray();
+                var mostRecentDirectories = new DirectoryInfo(directory).GetDirectories().OrderByDescending(d => d.LastWriteTime).Take(2).ToArray();
 
-                var subDirectory = mostRecentDirectory.Length switch
+                var subDirectory = mostRecentDirectories.Length switch
                 {
-                    1 => mostRecentDirectory[0],
-                    2 => mostRecentDirectory[0].GetFiles(teamResultFile, SearchOption.AllDirectories).Length > 0 ? mostRecentDirectory[0] : mostRecentDirectory[1],
+                    1 => mostRecentDirectories[0],
+                    2 => mostRecentDirectories[0].GetFiles(teamResultFile, SearchOption.AllDirectories).Length > 0 ? mostRecentDirectories[0] : mostRecentDirectories[1],
                     _ => null,
                 };
 
@@ -364,12 +364,12 @@ namespace Olympics_Medal_Standings.Services
 
             if (Directory.Exists(directory))
             {
-                var mostRecentDirectory = new DirectoryInfo(directory).GetDirectories().OrderByDescending(d => d.LastWriteTime).Take(2).ToArray();
+                var mostRecentDirectories = new DirectoryInfo(directory).GetDirectories().OrderByDescending(d => d.LastWriteTime).Take(2).ToArray();
 
-                var subDirectory = mostRecentDirectory.Length switch
+                var subDirectory = mostRecentDirectories.Length switch
                 {
-                    1 => mostRecentDirectory[0],
-                    2 => mostRecentDirectory[0].GetFiles(medalWinnersFile, SearchOption.AllDirectories).Length > 0 ? mostRecentDirectory[0] : mostRecentDirectory[1],
+                    1 => mostRecentDirectories[0],
+                    2 => mostRecentDirectories[0].GetFiles(medalWinnersFile, SearchOption.AllDirectories).Length > 0 ? mostRecentDirectories[0] : mostRecentDirectories[1],
                     _ => null,
                 };
 

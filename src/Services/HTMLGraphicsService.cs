@@ -222,7 +222,7 @@ namespace Olympics_Medal_Standings.Services
                     string bronze = row.Cells[5].Value?.ToString();
                     string total = row.Cells[6].Value?.ToString();
 
-                    var j = new JObject
+                    var jRow = new JObject
                     {
                         { "rank", position },
                         { "countryCode", countryCode },
@@ -231,7 +231,7 @@ namespace Olympics_Medal_Standings.Services
                         { "bronze", bronze },
                         { "total", total }
                     };
-                    jRows.Add(j);
+                    jRows.Add(jRow);
 
                     index += 1;
 
@@ -395,7 +395,7 @@ namespace Olympics_Medal_Standings.Services
             // 23100. Only rows that reached the counter are included, and blank rows are not.
             // int.Parse throws FormatException on an empty or non-integer value such as "2.5",
             // even when isPlayAll is false, because the value is computed before the branch.
-            int totalOutSeconds = (index * ((int.Parse(transitionSeconds) * 1000) + 500)) + 5600;
+            int totalOutMilliseconds = (index * ((int.Parse(transitionSeconds) * 1000) + 500)) + 5600;
 
             string clock;
             if (!isPlayAll)
@@ -404,7 +404,7 @@ namespace Olympics_Medal_Standings.Services
             }
             else
             {
-                clock = totalOutSeconds.ToString();
+                clock = totalOutMilliseconds.ToString();
             }
 
             // Build items use "relpath", "out" and a fixed "itemID", while send items use
@@ -592,7 +592,7 @@ namespace Olympics_Medal_Standings.Services
                 }
             }
 
-            int totalOutSeconds = (index * ((int.Parse(transitionSeconds) * 1000) + 500)) + 5600;
+            int totalOutMilliseconds = (index * ((int.Parse(transitionSeconds) * 1000) + 500)) + 5600;
 
             string clock;
             if (!isPlayAll)
@@ -601,7 +601,7 @@ namespace Olympics_Medal_Standings.Services
             }
             else
             {
-                clock = totalOutSeconds.ToString();
+                clock = totalOutMilliseconds.ToString();
             }
 
             JObject rundownItem = new JObject {
@@ -940,7 +940,7 @@ namespace Olympics_Medal_Standings.Services
             // 5*(3000+1700)+6800 = 30300. With no filled rows the value is just 6800. int.Parse
             // runs whether or not isPlayAll is set, so transitionSeconds must always be an integer
             // string.
-            int totalOutSeconds = (index * ((int.Parse(transitionSeconds) * 1000) + 1700)) + 6800;
+            int totalOutMilliseconds = (index * ((int.Parse(transitionSeconds) * 1000) + 1700)) + 6800;
 
             string clock;
             if (!isPlayAll)
@@ -949,7 +949,7 @@ namespace Olympics_Medal_Standings.Services
             }
             else
             {
-                clock = totalOutSeconds.ToString();
+                clock = totalOutMilliseconds.ToString();
             }
 
             JObject rundownItem = new JObject {
@@ -1134,7 +1134,7 @@ namespace Olympics_Medal_Standings.Services
                 }
             }
 
-            int totalOutSeconds = (index * ((int.Parse(transitionSeconds) * 1000) + 1700)) + 6800;
+            int totalOutMilliseconds = (index * ((int.Parse(transitionSeconds) * 1000) + 1700)) + 6800;
 
             string clock;
             if (!isPlayAll)
@@ -1143,7 +1143,7 @@ namespace Olympics_Medal_Standings.Services
             }
             else
             {
-                clock = totalOutSeconds.ToString();
+                clock = totalOutMilliseconds.ToString();
             }
 
             JObject rundownItem = new JObject {
@@ -1431,7 +1431,7 @@ namespace Olympics_Medal_Standings.Services
 
             }
 
-            int totalOutSeconds = (index * ((int.Parse(transitionSeconds) * 1000) + 1700)) + 6800;
+            int totalOutMilliseconds = (index * ((int.Parse(transitionSeconds) * 1000) + 1700)) + 6800;
 
             string clock;
             if (!isPlayAll)
@@ -1440,7 +1440,7 @@ namespace Olympics_Medal_Standings.Services
             }
             else
             {
-                clock = totalOutSeconds.ToString();
+                clock = totalOutMilliseconds.ToString();
             }
 
             JObject rundownItem = new JObject {
@@ -1608,7 +1608,7 @@ namespace Olympics_Medal_Standings.Services
                 }
             }
 
-            int totalOutSeconds = (index * ((int.Parse(transitionSeconds) * 1000) + 1700)) + 6800;
+            int totalOutMilliseconds = (index * ((int.Parse(transitionSeconds) * 1000) + 1700)) + 6800;
 
             string clock;
             if (!isPlayAll)
@@ -1617,7 +1617,7 @@ namespace Olympics_Medal_Standings.Services
             }
             else
             {
-                clock = totalOutSeconds.ToString();
+                clock = totalOutMilliseconds.ToString();
             }
 
             JObject rundownItem = new JObject {
@@ -1899,7 +1899,7 @@ namespace Olympics_Medal_Standings.Services
 
             }
 
-            int totalOutSeconds = (index * ((int.Parse(transitionSeconds) * 1000) + 1700)) + 6800;
+            int totalOutMilliseconds = (index * ((int.Parse(transitionSeconds) * 1000) + 1700)) + 6800;
 
             string clock;
             if (!isPlayAll)
@@ -1908,7 +1908,7 @@ namespace Olympics_Medal_Standings.Services
             }
             else
             {
-                clock = totalOutSeconds.ToString();
+                clock = totalOutMilliseconds.ToString();
             }
 
             JObject rundownItem = new JObject {
@@ -2065,7 +2065,7 @@ namespace Olympics_Medal_Standings.Services
                 }
             }
 
-            int totalOutSeconds = (index * ((int.Parse(transitionSeconds) * 1000) + 1700)) + 6800;
+            int totalOutMilliseconds = (index * ((int.Parse(transitionSeconds) * 1000) + 1700)) + 6800;
 
             string clock;
             if (!isPlayAll)
@@ -2074,7 +2074,7 @@ namespace Olympics_Medal_Standings.Services
             }
             else
             {
-                clock = totalOutSeconds.ToString();
+                clock = totalOutMilliseconds.ToString();
             }
 
             JObject rundownItem = new JObject {
@@ -2180,7 +2180,7 @@ namespace Olympics_Medal_Standings.Services
                     string countryCode = row.Cells[2].Value.ToString();
                     string firstname = row.Cells[3].Value.ToString();
                     string lastname = row.Cells[4].Value.ToString();
-                    string eventlocation = row.Cells[5].Value.ToString();
+                    string eventName = row.Cells[5].Value.ToString();
 
                     // All six slots are used, up to +7 for the event. With at most 20 rows, the
                     // highest field is f121.
@@ -2229,7 +2229,7 @@ namespace Olympics_Medal_Standings.Services
                         { "field", $"f{(index * 6) + 7}" },
                         { "ftype", "textfield" },
                         { "title", "Event" },
-                        { "value", eventlocation }
+                        { "value", eventName }
                     });
 
                     dataFields.Add(new JObject
@@ -2320,7 +2320,7 @@ namespace Olympics_Medal_Standings.Services
                     string countryCode = row.Cells[2].Value.ToString();
                     string firstname = row.Cells[3].Value.ToString();
                     string lastname = row.Cells[4].Value.ToString();
-                    string eventlocation = row.Cells[5].Value.ToString();
+                    string eventName = row.Cells[5].Value.ToString();
 
                     dataFields.Add(new JObject
                     {
@@ -2367,7 +2367,7 @@ namespace Olympics_Medal_Standings.Services
                         { "field", $"f{(index * 6) + 7}" },
                         { "ftype", "textfield" },
                         { "title", "Event" },
-                        { "value", eventlocation }
+                        { "value", eventName }
                     });
 
                     dataFields.Add(new JObject
@@ -2385,7 +2385,7 @@ namespace Olympics_Medal_Standings.Services
 
             }
 
-            int totalOutSeconds = (index * ((int.Parse(transitionSeconds) * 1000) + 1700)) + 6800;
+            int totalOutMilliseconds = (index * ((int.Parse(transitionSeconds) * 1000) + 1700)) + 6800;
 
             string clock;
             if (!isPlayAll)
@@ -2394,7 +2394,7 @@ namespace Olympics_Medal_Standings.Services
             }
             else
             {
-                clock = totalOutSeconds.ToString();
+                clock = totalOutMilliseconds.ToString();
             }
 
             JObject rundownItem = new JObject {
@@ -2499,7 +2499,7 @@ namespace Olympics_Medal_Standings.Services
                     string countryCode = row.Cells[2].Value.ToString();
                     string firstname = row.Cells[3].Value.ToString();
                     string lastname = row.Cells[4].Value.ToString();
-                    string eventlocation = row.Cells[5].Value.ToString();
+                    string eventName = row.Cells[5].Value.ToString();
 
                     dataFields.Add(new JObject
                     {
@@ -2546,7 +2546,7 @@ namespace Olympics_Medal_Standings.Services
                         { "field", $"f{(index * 6) + 7}" },
                         { "ftype", "textfield" },
                         { "title", "Event" },
-                        { "value", eventlocation }
+                        { "value", eventName }
                     });
 
                     dataFields.Add(new JObject
@@ -2563,7 +2563,7 @@ namespace Olympics_Medal_Standings.Services
                 }
             }
 
-            int totalOutSeconds = (index * ((int.Parse(transitionSeconds) * 1000) + 1700)) + 6800;
+            int totalOutMilliseconds = (index * ((int.Parse(transitionSeconds) * 1000) + 1700)) + 6800;
 
             string clock;
             if (!isPlayAll)
@@ -2572,7 +2572,7 @@ namespace Olympics_Medal_Standings.Services
             }
             else
             {
-                clock = totalOutSeconds.ToString();
+                clock = totalOutMilliseconds.ToString();
             }
 
             JObject rundownItem = new JObject {
